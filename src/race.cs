@@ -1,5 +1,4 @@
 using UnityEngine;
-using EllaZa;
 
 public class race : MonoBehaviour {
 
