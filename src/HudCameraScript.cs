@@ -746,6 +746,8 @@ public class HudCameraScript : MonoBehaviour
 	
 	public void showNextObjective()
 	{
+		tObjectives.levelController.enableNextObjective();
+		objectiveText.GetComponent<TextMesh>().text = tObjectives.levelController.getNextText();
 	}
 	
 	public void hideNextObjective()

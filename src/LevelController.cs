@@ -12,7 +12,7 @@ public class LevelController : MonoBehaviour {
 	//a boolean flag to know if this level has beem complete or not
 	public bool isEndDone;
 	//a reference for level texts array
-	private string[] texts;
+	private string[] texts = new string[0];
 	private int textArrayLength;
 	//a boolean flag to check if this level has been complete or not 
 	public bool isComplete;
@@ -65,6 +65,8 @@ public class LevelController : MonoBehaviour {
 		currentLevel = PlayerPrefs.GetInt("Level");
 		hudCameraScript =(HudCameraScript) hudCamera.transform.gameObject.GetComponent("HudCameraScript");
 		initLevels();
+		initTexts();
+		hudCameraScript.objectiveText.GetComponent<TextMesh>().text = getNextText();
 		// Each level needs a child named "StartPosition". The truck is moved to it only after
 		// initLevels has switched that level on.
 		Transform child_transform = levels[currentLevel - 1].transform.FindChild("StartPosition");
@@ -122,11 +124,11 @@ public class LevelController : MonoBehaviour {
 	public void enableNextObjective()	
 	{
 		 Debug.Log(" Way Point Index  " + waypointIndex);
-		 // Earlier waypoints stay active. The index stops at the last waypoint rather than moving
-		 // past it.
-		 if(waypointIndex < waypointsLength - 1)
+		 // Earlier waypoints stay as they are. Past the last waypoint the index reaches
+		 // waypointsLength, which completes the level.
+		 if(++waypointIndex < waypointsLength)
 		 {
-		 	wayPoints[++waypointIndex].SetActive(true);	
+		 	wayPoints[waypointIndex].SetActive(true);	
 		 }
 		 Debug.Log(" Way Point Index AfterWards  " + waypointIndex);
 	}
