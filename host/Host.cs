@@ -23,7 +23,7 @@ public static class Host
 		Engine.Reset();
 		Scenes.Register();
 		Engine.Load(scene);
-		Frames(1);
+		Frames(0);
 		Engine.Flush();
 	}
 
@@ -40,16 +40,18 @@ public static class Host
 			case "send": Send(words); break;
 			case "wait": Frames((int)Math.Round(double.Parse(rest, CultureInfo.InvariantCulture) * 60)); break;
 			case "look": Look(); break;
-			case "load": Engine.Load(rest); Frames(1); break;
+			case "load": Engine.Load(rest); Frames(0); break;
 			case "quit": Application.Quit(); Frames(1); break;
 			default: Console.WriteLine(help); break;
 		}
 		Engine.Flush();
 	}
 
+	// A scene loaded at the end of the last frame gets its first frame, as the player sees it.
 	static void Frames(int count)
 	{
 		for (int i = 0; i < count && !Engine.quit; i++) Engine.Step();
+		if (Engine.justLoaded && !Engine.quit) Engine.Step();
 	}
 
 	// Where the object shows on the screen: through the first camera whose ray at that point hits
@@ -71,8 +73,8 @@ public static class Host
 		return null;
 	}
 
-	// The mouse is pressed over the object in one frame and released in the next; a UI button
-	// runs its handlers instead.
+	// The mouse is pressed over the object in one frame and released in the next, and a frame
+	// follows for what the release set going; a UI button runs its handlers instead.
 	static void Click(string name)
 	{
 		Vector3? p = ScreenPoint(name);
@@ -87,6 +89,7 @@ public static class Host
 			Input.mouseUp = true;
 			Frames(1);
 			Input.mouseUp = false;
+			Frames(1);
 		}
 		else if (button != null)
 		{

@@ -230,14 +230,14 @@ public static class Scenes
 
 	static void Gameplay()
 	{
-		// The world: a street along z with grass beside it, a grass bank at the street's edge, a
-		// ramp, a height trigger, and a wall behind the start.
+		// The world: a street along z with grass beside it, a ramp with a height trigger before the
+		// first waypoint, a wall behind the start, and a grass bank at the street's edge behind it.
 		Box("Street", null, new Vector3(0, -0.5f, 150), new Vector3(10, 1, 500), "Street");
 		Box("Grass", null, new Vector3(-15, -0.5f, 150), new Vector3(20, 1, 500), "Grass");
-		Box("Grass Bank", null, new Vector3(5.5f, 1.5f, 145), new Vector3(4, 3, 30), "Grass");
-		Box("Ramp", null, new Vector3(0, 0.5f, 185), new Vector3(10, 1, 10), "Ramp");
-		Box("Height Trigger", null, new Vector3(0, 2, 201), new Vector3(10, 4, 2), "Untagged", true).AddComponent<HightCollider>();
+		Box("Ramp", null, new Vector3(0, 0.25f, 10), new Vector3(10, 0.5f, 4), "Ramp");
+		Box("Height Trigger", null, new Vector3(0, 2.25f, 10), new Vector3(10, 3.5f, 2), "Untagged", true).AddComponent<HightCollider>();
 		Box("Wall", null, new Vector3(0, 1.5f, -15), new Vector3(10, 3, 1));
+		Box("Grass Bank", null, new Vector3(5.5f, 1.5f, -40), new Vector3(4, 3, 20), "Grass");
 
 		GameObject truck = Box("Truck", Make("Trucks").transform, new Vector3(0, 1, 0), new Vector3(2, 2, 4));
 		truck.AddComponent<AudioSource>().clip = Clip("car crash");

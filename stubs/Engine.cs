@@ -220,28 +220,28 @@ namespace UnityEngine
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static readonly List<string> buildOrder = new List<string>();
 		public static readonly List<string> printed = new List<string>();
-		public static bool quit;
+		public static bool quit, justLoaded;
 		public static float frameStep = 1f / 60f;
 		internal static bool loading, quitting;
 		internal static string pending;
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
-		static string lastLine;
-		static int repeats;
+		static readonly Dictionary<string, int> repeats = new Dictionary<string, int>();
 
-		// Prints as the engine's console does, collapsing a line that repeats frame after frame.
+		// Prints as the engine's console does. A line that comes again before the host's command
+		// ends is counted rather than printed again, as the console's Collapse does.
 		public static void Print(string line)
 		{
-			if (line == lastLine) { repeats++; return; }
-			Flush();
-			Console.WriteLine(line);
 			printed.Add(line);
-			lastLine = line;
+			int count;
+			bool seen = repeats.TryGetValue(line, out count);
+			repeats[line] = seen ? count + 1 : 0;
+			if (!seen) Console.WriteLine(line);
 		}
 
 		public static void Flush()
 		{
-			if (repeats > 0) Console.WriteLine("  (repeated " + repeats + " more times)");
-			repeats = 0;
+			foreach (var r in repeats.Where(r => r.Value > 0)) Console.WriteLine("  (\"" + r.Key + "\" " + r.Value + " more times)");
+			repeats.Clear();
 		}
 
 		internal static void Report(Exception e, string where)
@@ -282,6 +282,7 @@ namespace UnityEngine
 		// OnGUI, then a quit or a scene load asked for during the frame.
 		public static void Step()
 		{
+			justLoaded = false;
 			Time.deltaTime = frameStep * Time.timeScale;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 			foreach (var b in Live())
@@ -308,6 +309,7 @@ namespace UnityEngine
 		public static void Load(string name)
 		{
 			pending = null;
+			justLoaded = true;
 			foreach (var o in objects) o.destroyed = true;
 			objects.Clear();
 			Time.timeSinceLevelLoad = 0;
@@ -330,8 +332,7 @@ namespace UnityEngine
 			Time.timeScale = 1;
 			quit = quitting = false;
 			pending = null;
-			lastLine = null;
-			repeats = 0;
+			repeats.Clear();
 		}
 	}
 
