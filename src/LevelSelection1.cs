@@ -24,7 +24,7 @@ public class LevelSelection1 : MonoBehaviour
 		AdNetwork.showChartboost ();
 		setDefaultLevel();
 		// Forces the selected level back to 1 after setDefaultLevel.
-		PlayerPrefs.SetInt("level",1);
+		PlayerPrefs.SetInt("Level",1);
 		PlayerPrefs.Save();
 	}
 
@@ -34,7 +34,7 @@ public class LevelSelection1 : MonoBehaviour
 	/// </summary>
 	void setDefaultLevel()
 	{
-		PlayerPrefs.SetInt("level",1);
+		PlayerPrefs.SetInt("Level",1);
 		PlayerPrefs.Save();
 		PlayerPrefs.SetInt("UnlockedLevel",1);
 		if(PlayerPrefs.GetInt("UnlockedLevel") == 0)
@@ -46,7 +46,7 @@ public class LevelSelection1 : MonoBehaviour
 		PlayerPrefs.Save();
 		
 		
-		if(PlayerPrefs.GetInt ("level") <= PlayerPrefs.GetInt("UnlockedLevel"))
+		if(PlayerPrefs.GetInt ("Level") <= PlayerPrefs.GetInt("UnlockedLevel"))
 		{
 			
 			for(int i = 0 ;i<PlayerPrefs.GetInt("UnlockedLevel");i++)
@@ -69,8 +69,8 @@ public class LevelSelection1 : MonoBehaviour
 		if(ClickedImage.transform.GetSiblingIndex () + 1<=PlayerPrefs.GetInt ("UnlockedLevel"))
 		{
 			ClickedImage.sprite = PressedImages[ClickedImage.transform.GetSiblingIndex ()];
-			PlayerPrefs.SetInt("level",ClickedImage.transform.GetSiblingIndex () + 1);
-			Debug.Log("level"+PlayerPrefs.GetInt("level"));
+			PlayerPrefs.SetInt("Level",ClickedImage.transform.GetSiblingIndex () + 1);
+			Debug.Log("level"+PlayerPrefs.GetInt("Level"));
 			PlayerPrefs.Save();
 			
 		}

@@ -12,7 +12,7 @@ public class ObjectivesText : MonoBehaviour
 	void SetObjectivesText()
 	{
 		Debug.Log(PlayerPrefs.GetInt("level")+PlayerPrefs.GetInt("Level"));
-		// Keys on "Level", not the "level" that selection writes; values other than 1 and 2 leave
+		// Keys on "Level", which the menu and the level grid write; values other than 1 and 2 leave
 		// the text unchanged.
 		switch (PlayerPrefs.GetInt("Level"))
 		{

@@ -221,7 +221,7 @@ namespace UnityEngine
 		public static readonly List<string> buildOrder = new List<string>();
 		public static readonly List<string> printed = new List<string>();
 		public static bool quit, justLoaded;
-		public static float frameStep = 1f / 60f;
+		const float frameStep = 1f / 60f;
 		internal static bool loading, quitting;
 		internal static string pending;
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();

@@ -9,7 +9,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool isTrigger;
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
 		internal Vector3 min { get { return Bound(-1); } }
@@ -18,7 +17,7 @@ namespace UnityEngine
 		Vector3 Bound(float side)
 		{
 			Vector3 s = transform.lossyScale, half = Vector3.Scale(size, s) * 0.5f;
-			return transform.position + Vector3.Scale(center, s) + new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z)) * side;
+			return transform.position + new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z)) * side;
 		}
 	}
 

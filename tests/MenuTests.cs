@@ -80,13 +80,14 @@ public class MenuTests
 		Assert.True(Find("Level 2").transform.GetChild(0).gameObject.activeSelf);
 		Do("click Level 1");
 		Assert.Equal("Level 1 pressed", SpriteOf("Level 1"));
-		Assert.Equal(1, PlayerPrefs.GetInt("level"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level"));
 
 		Do("click Level 2", "click Back");
 		Assert.NotNull(Find("Locked Panel"));
 		Assert.Equal("Mode Selection", Application.loadedLevelName);
 		Do("click OK", "click Play");
 		Assert.Equal("GamePlay", Application.loadedLevelName);
+		Assert.Equal("Drive to Fuel Station to Deliver Fuel", Get<TextMesh>("Objective Text").text);
 
 		Host.Start("Mode Selection");
 		Do("click Back");
