@@ -270,7 +270,7 @@ namespace UnityEngine
 
 		static List<Behaviour> Live()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Behaviour>()).Where(b => b.live).ToList();
+			return objects.SelectMany(o => o.components.OfType<Behaviour>()).Where(b => b.live).ToList();
 		}
 
 		static void Send(string message)
