@@ -32,6 +32,7 @@ public class MainMenuController : MonoBehaviour {
 
 	public void playbutton()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel ("Levelselection");
 	}
 	public void moreapps()
