@@ -19,6 +19,7 @@ public static class Scenes
 		Engine.scenes["Mode Selection"] = LevelGrid;
 		Engine.scenes["Game Over"] = Results;
 		Engine.scenes["GameOver"] = ResultsPanel;
+		Engine.scenes["Truck Selection"] = TruckSelection;
 	}
 
 	static GameObject Make(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
@@ -114,9 +115,13 @@ public static class Scenes
 		UiButton("Exit Yes", controller.yesbutton, controller.exitmenu.transform);
 		UiButton("Exit No", controller.nobutton, controller.exitmenu.transform);
 		controller.exitmenu.SetActive(false);
+	}
 
-		var mode = Button2D("Mode Selection Button", null, 0, 4).AddComponent<DialogButton1>();
-		mode.cam = camera;
+	// Where the sprite menu's Play leads: a button to the level grid, which finds its camera itself.
+	static void TruckSelection()
+	{
+		MakeCamera("Hud Camera", null, 0, 0, -10, "OtherHudCam");
+		var mode = Button2D("Mode Selection Button", null, 0, 0).AddComponent<DialogButton1>();
 		mode.tex1 = Art("Mode Selection Button");
 		mode.tex2 = Art("Mode Selection Button pressed");
 	}
@@ -228,6 +233,21 @@ public static class Scenes
 		}
 	}
 
+	static LevelController Levels(GameObject hudCamera)
+	{
+		var controller = Make("Level Controller").AddComponent<LevelController>();
+		controller.hudCamera = hudCamera;
+		controller.loadingLevels = new bool[waypoints.Length];
+		for (int n = 0; n < waypoints.Length; n++)
+		{
+			GameObject level = Make("Level " + (n + 1), controller.transform);
+			Make("StartPosition", level.transform, 0, 1, 0);
+			for (int k = 0; k < waypoints[n].Length; k++)
+				Box("Waypoint " + (k + 1), level.transform, new Vector3(0, 2, 20 + 30 * k), new Vector3(8, 4, 2), WaypointTag(waypoints[n][k]), true);
+		}
+		return controller;
+	}
+
 	static void Gameplay()
 	{
 		// The world: a street along z with grass beside it, a ramp with a height trigger before the
@@ -315,18 +335,10 @@ public static class Scenes
 		hud.lightSoundClip = Clip("light switch");
 		hud.ringCollectionClip = Clip("ring");
 
-		var controller = Make("Level Controller").AddComponent<LevelController>();
-		controller.hudCamera = hudCamera.gameObject;
-		controller.loadingLevels = new bool[waypoints.Length];
-		for (int n = 0; n < waypoints.Length; n++)
-		{
-			GameObject level = Make("Level " + (n + 1), controller.transform);
-			Make("StartPosition", level.transform, 0, 1, 0);
-			for (int k = 0; k < waypoints[n].Length; k++)
-				Box("Waypoint " + (k + 1), level.transform, new Vector3(0, 2, 20 + 30 * k), new Vector3(8, 4, 2), WaypointTag(waypoints[n][k]), true);
-		}
-		targets.levelController = controller;
 		targets.hud = hud;
+		// A level controller only for a level that it holds; at level 0 the scene is a free drive.
+		int current = PlayerPrefs.GetInt("Level");
+		if (current >= 1 && current <= waypoints.Length) targets.levelController = Levels(hudCamera.gameObject);
 
 		GameObject gear = UiButton("Gear", null);
 		var change = gear.AddComponent<GearChange>();

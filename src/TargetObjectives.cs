@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// On the truck. Entering the level's current waypoint starts the HUD's progress bar on it; the
-/// target is achieved once the level has no waypoint left.
+/// target is achieved once the level has no waypoint left. A free drive has no level controller:
+/// no target, no progress bar.
 /// </summary>
 public class TargetObjectives : MonoBehaviour {
 
@@ -11,12 +12,12 @@ public class TargetObjectives : MonoBehaviour {
 
 	public bool isTargetAchieved
 	{
-		get { return levelController.isComplete; }
+		get { return levelController && levelController.isComplete; }
 	}
 
 	void OnTriggerEnter (Collider other)
 	{
-		if (other.gameObject == levelController.getCurrentWaypoint())
+		if (levelController && other.gameObject == levelController.getCurrentWaypoint())
 		{
 			hud.showProgressBar(other.gameObject);
 		}
