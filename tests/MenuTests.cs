@@ -51,8 +51,10 @@ public class MenuTests
 		Assert.True(Engine.quit);
 
 		Host.Start("Main Menu");
-		Do("click Play Now");
+		Do("click Play Now", "click Level 1", "wait 1.9");
 		Assert.Equal("Levelselection", Application.loadedLevelName);
+		Do("wait 0.2");
+		Assert.Equal("Level1", Application.loadedLevelName);
 	}
 
 	[Fact] // job 3
@@ -66,6 +68,11 @@ public class MenuTests
 		Assert.NotNull(Find("Loading Screen"));
 		Do("wait 0.2");
 		Assert.Equal("Level1", Application.loadedLevelName);
+		Do("wait 59.9");
+		Assert.Equal("Level1", Application.loadedLevelName);
+		Do("wait 0.2");
+		Assert.NotNull(Find("Game Over"));
+		Assert.DoesNotContain(Engine.printed, l => l.Contains("Exception"));
 
 		Host.Start("Levelselection");
 		Do("click Back");
@@ -161,8 +168,8 @@ public class MenuTests
 	[Fact] // job 20
 	public void Job20_DialogButtonShowsThePressedSpriteThenLoadsModeSelection()
 	{
-		Host.Start("Main Menu");
-		Input.mousePosition = Camera.main.WorldToScreenPoint(Find("Mode Selection Button").transform.position);
+		Host.Start("Truck Selection");
+		Input.mousePosition = GameObject.FindGameObjectWithTag("OtherHudCam").camera.WorldToScreenPoint(Find("Mode Selection Button").transform.position);
 		Input.mouseDown = Input.mouseHeld = true;
 		Engine.Step();
 		Input.mouseDown = Input.mouseHeld = false;
