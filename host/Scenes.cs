@@ -159,10 +159,10 @@ public static class Scenes
 		script.back = UiButton("Back", script.OnBack);
 		script.loadImg = Hidden("Loading");
 		var grid = Make("Levels");
-		script.levelNumbers = new GameObject[10];
-		script.NormalImages = new Sprite[10];
-		script.PressedImages = new Sprite[10];
-		for (int i = 0; i < 10; i++)
+		script.levelNumbers = new GameObject[15];
+		script.NormalImages = new Sprite[15];
+		script.PressedImages = new Sprite[15];
+		for (int i = 0; i < 15; i++)
 		{
 			GameObject button = script.levelNumbers[i] = UiButton("Level " + (i + 1), null, grid.transform);
 			Image image = button.GetComponent<Image>();
@@ -218,8 +218,8 @@ public static class Scenes
 	}
 
 	// The waypoints of each level, by its objective texts: F the fuel depot, S sleep, R the repair
-	// shop, E the fuel station where the fuel is delivered; level 15, which has no texts, ends at U.
-	static readonly string[] waypoints = { "E", "FS", "RE", "FE", "RF", "SE", "FE", "RFE", "FSE", "FSE", "RFE", "SFE", "RSFE", "RSFE", "U" };
+	// shop, E the fuel station where the fuel is delivered.
+	static readonly string[] waypoints = { "F", "E", "FS", "RE", "FE", "RF", "SE", "FE", "RFE", "FSE", "FSE", "RFE", "SFE", "RSFE", "RSFE" };
 
 	static string WaypointTag(char kind)
 	{
@@ -228,8 +228,7 @@ public static class Scenes
 			case 'F': return "startPosition";
 			case 'S': return "sleepingPosition";
 			case 'R': return "repairShop";
-			case 'E': return "endPosition1";
-			default: return "endPosition2";
+			default: return "endPosition1";
 		}
 	}
 
@@ -358,7 +357,7 @@ public static class Scenes
 
 		GameObject objectives = Make("Objectives");
 		objectives.AddComponent<LoadObjective>();
-		Make("RingObjective" + PlayerPrefs.GetInt("Level"), objectives.transform, 0, 2, 20);
+		Make("RingObjective" + PlayerPrefs.GetInt("Level"), objectives.transform, 0, 2, 20).SetActive(false);
 		GameObject objectivesText = Make("Objectives Text", hudObj.transform, 0, 2);
 		objectivesText.AddComponent<ObjectivesText>().tObjectives = targets;
 		Label("Objectives Text Line", objectivesText.transform, 0, 0);

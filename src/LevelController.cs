@@ -162,9 +162,9 @@ public class LevelController : MonoBehaviour {
 	}
 	public void initTexts()
 	{
-		// The cases use currentLevel as it is, without the -1 that the levels array uses. Any
-		// value outside 0 to 14 leaves texts unchanged.
-		switch(currentLevel)
+		// The cases are 0-based, as the levels array is. Any level outside 1 to 15 leaves texts
+		// unchanged.
+		switch(currentLevel - 1)
 		{
 		case 0:	
 			texts = new string[1];

@@ -29,19 +29,17 @@ public class LevelSelection1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Every visit resets progress to only level 1 unlocked, so only the first button's lock child
-	/// is hidden.
+	/// Level 1 is unlocked on the first visit; the lock child of each unlocked level's button is
+	/// hidden.
 	/// </summary>
 	void setDefaultLevel()
 	{
 		PlayerPrefs.SetInt("Level",1);
 		PlayerPrefs.Save();
-		PlayerPrefs.SetInt("UnlockedLevel",1);
 		if(PlayerPrefs.GetInt("UnlockedLevel") == 0)
 		{
 			PlayerPrefs.SetInt("UnlockedLevel",1);
 		}
-		PlayerPrefs.SetInt("UnlockedLevel",1);
 		
 		PlayerPrefs.Save();
 		
@@ -96,7 +94,7 @@ public class LevelSelection1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Loads the next scene in build order; "fun" is scheduled two seconds later.
+	/// Shows the loading image; "fun" stops the banner and loads "GamePlay" two seconds later.
 	/// </summary>
 	public void OnPlay()
 	{
@@ -104,7 +102,6 @@ public class LevelSelection1 : MonoBehaviour
 		
         audioSource.PlayOneShot(clip);
         Invoke("fun", 2);
-        Application.LoadLevel(Application.loadedLevel+1);
         }
 
     public void fun()

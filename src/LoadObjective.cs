@@ -10,13 +10,13 @@ public class LoadObjective : MonoBehaviour
 	}
 	
 	 /// <summary>
-	 /// Reads the capitalised "Level" key. Find skips inactive objects, so the ring must already be
-	 /// active.
+	 /// Reads the capitalised "Level" key and shows that level's ring, a child of this object that
+	 /// may be inactive.
 	 /// </summary>
 	 void Update () 
 	{
 		level= PlayerPrefs.GetInt("Level");
-		objective = GameObject.Find("RingObjective" + level);
+		objective = transform.FindChild("RingObjective" + level).gameObject;
 		objective.SetActive(true);
     }
 }

@@ -94,7 +94,7 @@ public class DrivingTests
 	[Fact] // job 8
 	public void Job8_EachWaypointInTurnThenTheLevelCompletes()
 	{
-		Play("Level_1", 2);
+		Play("Level_1", 3);
 		Assert.Equal(Find("StartPosition").transform.position.ToString(), Find("Truck").transform.position.ToString());
 		Assert.Equal("Drive to Fuel Depot to Get Fuel", Get<TextMesh>("Objective Text").text);
 		Assert.Null(Find("Waypoint 2"));
@@ -107,7 +107,7 @@ public class DrivingTests
 		Assert.Equal("Game Over", Application.loadedLevelName);
 		Assert.Equal("LevelComplete", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal(200, PlayerPrefs.GetInt("Earning"));
-		Assert.InRange(PlayerPrefs.GetInt("Time"), 95, 105);
+		Assert.InRange(PlayerPrefs.GetInt("Time"), 157, 167);
 	}
 
 	[Fact] // job 11

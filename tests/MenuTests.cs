@@ -92,9 +92,12 @@ public class MenuTests
 		Do("click Level 2", "click Back");
 		Assert.NotNull(Find("Locked Panel"));
 		Assert.Equal("Mode Selection", Application.loadedLevelName);
-		Do("click OK", "click Play");
+		Do("click OK", "click Play", "wait 1.9");
+		Assert.Equal("Mode Selection", Application.loadedLevelName);
+		Assert.NotNull(Find("Loading"));
+		Do("wait 0.2");
 		Assert.Equal("GamePlay", Application.loadedLevelName);
-		Assert.Equal("Drive to Fuel Station to Deliver Fuel", Get<TextMesh>("Objective Text").text);
+		Assert.Equal("Drive to Fuel Depot to Get Fuel", Get<TextMesh>("Objective Text").text);
 
 		Host.Start("Mode Selection");
 		Do("click Back");

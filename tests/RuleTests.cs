@@ -64,12 +64,13 @@ public class RuleTests
 	}
 
 	[Fact] // LevelSelection1
-	public void LevelGridLocksAllButLevelOneOnEveryVisit()
+	public void LevelGridKeepsTheUnlockedLevelsAndLocksTheRest()
 	{
 		Host.Start("Truck Selection");
 		PlayerPrefs.SetInt("UnlockedLevel", 5);
-		Do("load Mode Selection", "click Level 2");
-		Assert.Equal(1, PlayerPrefs.GetInt("UnlockedLevel"));
+		Do("load Mode Selection", "click Level 5");
+		Assert.Equal(5, PlayerPrefs.GetInt("Level"));
+		Do("click Level 6");
 		Assert.NotNull(Find("Locked Panel"));
 		Assert.False(Get<Button>("Play").enabled);
 		Assert.False(Get<Button>("Back").enabled);
