@@ -35,7 +35,7 @@ public class GarbageTruckAnimation : MonoBehaviour
 		// then the body.
 		if(lowerLifterStand)
 		{
-			float lifterAngleDegree = lifter.transform.rotation.x - (Time.deltaTime*lifterAngle);
+			float lifterAngleDegree = -(Time.deltaTime*lifterAngle);
 
 			// Euler x stays within 0–360, so the lifter turns until its angle drops to 270 or
 			// below.
@@ -51,7 +51,7 @@ public class GarbageTruckAnimation : MonoBehaviour
 		}
 		else if((lifterStandLowered)&&(lowerShutter))
 		{
-			float shutterAngleDegree = shutter.transform.rotation.x + (Time.deltaTime*shutterAngle);
+			float shutterAngleDegree = Time.deltaTime*shutterAngle;
 			Debug.Log("Shutter Angle : " + shutter.transform.eulerAngles.x);
 			// The shutter keeps turning while its angle is outside 100–331 and stops once inside
 			// that range.
@@ -68,7 +68,7 @@ public class GarbageTruckAnimation : MonoBehaviour
 		}
 		else if((lowerTruckBody)||(shutterLowered))
 		{
-			float truckBodyAngleDegree = body.transform.rotation.x - (Time.deltaTime*truckBodyAngle);
+			float truckBodyAngleDegree = -(Time.deltaTime*truckBodyAngle);
 			Debug.Log("TruckBody Angle : " + body.transform.eulerAngles.x);
 			if(body.transform.rotation.eulerAngles.x>300)
 			{

@@ -30,9 +30,9 @@ public class TruckFlipDetection : MonoBehaviour
 				if(hit.collider.gameObject.tag == "Street" || hit.collider.gameObject.tag == "Grass")
 				{
 					startTimer.Stop();
-					// An all-zero quaternion is used here as the reset orientation; stopping the
+					// The identity rotation is used here as the reset orientation; stopping the
 					// timer first keeps the reset from repeating each frame.
-					transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+					transform.rotation = Quaternion.identity;
 					// Lifting by 10 units lets the truck fall back clear of the surface it was
 					// lying on.
 					transform.position = new Vector3(transform.position.x, transform.position.y + 10f, transform.position.z);

@@ -62,7 +62,7 @@ namespace UnityEngine
 		internal Quaternion Normalized()
 		{
 			float m = (float)Math.Sqrt(x * x + y * y + z * z + w * w);
-			return m < 1e-5f ? identity : new Quaternion(x / m, y / m, z / m, w / m);
+			return m < 1e-5f ? this : new Quaternion(x / m, y / m, z / m, w / m);
 		}
 
 		public static Quaternion AngleAxis(float angle, Vector3 axis)

@@ -184,7 +184,7 @@ public class DrivingTests
 	{
 		Play("Level_1", 1);
 		Do("wait 1");
-		Assert.InRange(Find("Lifter").transform.eulerAngles.x, 271f, 349f);
+		Assert.InRange(Find("Lifter").transform.eulerAngles.x, 288f, 291f);
 		Assert.Equal(0f, Find("Shutter").transform.eulerAngles.x);
 		Assert.Equal(355f, Find("Body").transform.eulerAngles.x, 2);
 		Do("wait 8");

@@ -86,6 +86,7 @@ public class RuleTests
 		Assert.Equal(90f, truck.eulerAngles.z, 2);
 		Do("wait 0.2");
 		Assert.Equal(Vector3.zero.ToString(), truck.eulerAngles.ToString());
+		Assert.Equal(Vector3.up.ToString(), truck.TransformDirection(Vector3.up).ToString());
 		Assert.Equal(11f, truck.position.y, 3);
 	}
 
