@@ -33,7 +33,7 @@ public class Fuelbar : MonoBehaviour {
 		if(gameObject.transform.localScale.x>=0)
 		{
 			mytime -= Time.deltaTime;
-			timeBarValue = (mytime - Time.deltaTime) / totalTime;
+			timeBarValue = mytime / totalTime;
 			gameObject.transform.localScale = new Vector3(timeBarValue, 1, 1);
 		}
 		else

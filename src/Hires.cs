@@ -58,6 +58,7 @@ public class Hires : MonoBehaviour {
 			RenderTexture.active = null;
 			Destroy(rt);
 			byte[] bytes = screenShot.EncodeToPNG();
+			Destroy(screenShot);
 			// The name is stamped to the second, so two shots in one second write to one file.
 			string filename = ScreenShotName(resWidth, resHeight);
 			System.IO.File.WriteAllBytes(filename, bytes);

@@ -18,9 +18,9 @@ public class MainMenuController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// GetKey is true every frame Escape is held, so the ad calls repeat until release.
+		// GetKeyDown is true only in the frame Escape goes down, so the ads are asked for once.
 		// nobutton restores the hidden buttons.
-		if(Input.GetKey(KeyCode.Escape)){
+		if(Input.GetKeyDown(KeyCode.Escape)){
 			AdNetwork.showLeadBoltInterstitial ();
 			AdNetwork.showLeadBoltAlert ();
 			exitmenu.SetActive(true);

@@ -424,5 +424,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key.ToString().ToLower()); }
 		public static bool GetKeyDown(string name) { return keys.Contains(name); }
+		public static bool GetKeyDown(KeyCode key) { return GetKey(key); }
 	}
 }
