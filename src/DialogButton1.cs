@@ -27,7 +27,7 @@ public class DialogButton1 : MonoBehaviour {
             cam = GameObject.FindGameObjectWithTag("OtherHudCam").camera;
            
 		}
-        render = (SpriteRenderer)gameObject.GetComponent<SpriteRenderer>().renderer;
+        render = gameObject.GetComponent<SpriteRenderer>();
 
 		}
 	// Update is called once per frame
