@@ -325,8 +325,6 @@ public class HudCameraScript : MonoBehaviour
 			
 			mytime = mytime - Time.deltaTime;
 			
-			float timeVar = mytime/totalTime;
-			float temp = timeVar - 0.86625f;
 			// Frozen once gameOver is set, so the bar keeps its last value.
 			if(!gameOver)
 				timeBarValue = (mytime - Time.deltaTime)/totalTime;
@@ -435,7 +433,6 @@ public class HudCameraScript : MonoBehaviour
 	/// </summary>
 	public void animateTruck()
 	{
-		int level = PlayerPrefs.GetInt("Level");
 		OutSideCamera.SetActive(false);
 		insideView.SetActive(false);
 		outsideView.SetActive(false);
@@ -447,7 +444,6 @@ public class HudCameraScript : MonoBehaviour
 	
 	public void animate2Truck()
 	{
-		int level = PlayerPrefs.GetInt("Level");
 		OutSideCamera.SetActive(false);
 		insideView.SetActive(false);
 		outsideView.SetActive(false);

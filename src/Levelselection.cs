@@ -196,7 +196,6 @@ public class Levelselection : MonoBehaviour {
 	 IEnumerator WaitforLoading (float ti)
 	{
 		yield return new WaitForSeconds(ti);
-		int z = temp;
 		Application.LoadLevel (temp+1);
 		AdNetwork.stopAdMob ();
 	}
