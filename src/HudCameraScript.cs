@@ -44,7 +44,7 @@ public class HudCameraScript : MonoBehaviour
 	public bool sleepStation = false;
 	
 	public float direction = 1f;
-	private int isListOn = 0;
+	private int isLightOff = 0;
 	
 	public float mytime;
 	public float timeBarValue;
@@ -609,16 +609,16 @@ public class HudCameraScript : MonoBehaviour
 	
 	public void lightFunction()
 	{
-		// isListOn 0 means the lights are currently on, so this branch turns them off.
-		if(isListOn == 0){
+		// isLightOff 0 means the lights are currently on, so this branch turns them off.
+		if(isLightOff == 0){
 			lightButton.GetComponent<SpriteRenderer>().sprite = (Sprite) Resources.Load("2D/GamePlay/HeadlightOff", typeof(Sprite));  	
 			SelectedTruckLights.SetActive(false);
-			isListOn = 1;
+			isLightOff = 1;
 		}
 		else{
 			lightButton.GetComponent<SpriteRenderer>().sprite = (Sprite) Resources.Load("2D/GamePlay/HeadlightOn", typeof(Sprite));  	
 			SelectedTruckLights.SetActive(true);
-			isListOn = 0;
+			isLightOff = 0;
 		}		
 	}
 	// objective dialog

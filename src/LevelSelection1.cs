@@ -94,17 +94,17 @@ public class LevelSelection1 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the loading image; "fun" stops the banner and loads "GamePlay" two seconds later.
+	/// Shows the loading image; "loadGamePlay" stops the banner and loads "GamePlay" two seconds later.
 	/// </summary>
 	public void OnPlay()
 	{
 		loadImg.SetActive (true);
 		
         audioSource.PlayOneShot(clip);
-        Invoke("fun", 2);
+        Invoke("loadGamePlay", 2);
         }
 
-    public void fun()
+    public void loadGamePlay()
     {
 		AdNetwork.stopAdMob ();
 		Application.LoadLevel("GamePlay");

@@ -9,7 +9,7 @@ public class Levelselection : MonoBehaviour {
 	private AudioSource audiosource;
 	public GameObject[] LevelLocks;
 	public GameObject lockedDialouge;
-	int temp;
+	int selectedLevel;
 	bool onlyonce = true	;
 	// Use this for initialization
 
@@ -46,7 +46,7 @@ public class Levelselection : MonoBehaviour {
 	}
 	public void level1()
 	{
-		temp = 1;
+		selectedLevel = 1;
 		LoadingScreen.SetActive (true);
 		StartCoroutine (WaitforLoading (2.0f));
 	}
@@ -57,7 +57,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=2)
 		{
-			temp = 2;
+			selectedLevel = 2;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -70,7 +70,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=3)
 		{
-			temp = 3;
+			selectedLevel = 3;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -84,7 +84,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=4)
 		{
-			temp = 4;
+			selectedLevel = 4;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -98,7 +98,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=5)
 		{
-			temp = 5;
+			selectedLevel = 5;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -112,7 +112,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=6)
 		{
-			temp = 6;
+			selectedLevel = 6;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -126,7 +126,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=7)
 		{
-			temp = 7;
+			selectedLevel = 7;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -140,7 +140,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=8)
 		{
-			temp = 8;
+			selectedLevel = 8;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -154,7 +154,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=9)
 		{
-			temp = 9;
+			selectedLevel = 9;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -168,7 +168,7 @@ public class Levelselection : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("levels")>=10)
 		{
-			temp = 10;
+			selectedLevel = 10;
 			LoadingScreen.SetActive (true);
 			StartCoroutine (WaitforLoading (2.0f));
 		}
@@ -190,13 +190,13 @@ public class Levelselection : MonoBehaviour {
 		lockedDialouge.SetActive (false);
 	}
 	 /// <summary>
-	 /// temp is read after the wait, so a later pick within the two seconds wins. Level 3 loads
+	 /// selectedLevel is read after the wait, so a later pick within the two seconds wins. Level 3 loads
 	 /// build index 4, so the build order must list levels right after index 1.
 	 /// </summary>
 	 IEnumerator WaitforLoading (float ti)
 	{
 		yield return new WaitForSeconds(ti);
-		Application.LoadLevel (temp+1);
+		Application.LoadLevel (selectedLevel+1);
 		AdNetwork.stopAdMob ();
 	}
 }

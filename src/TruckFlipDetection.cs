@@ -14,7 +14,7 @@ public class TruckFlipDetection : MonoBehaviour
 
 	void Update()
 	{
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 		Vector3 right = transform.TransformDirection(Vector3.right);
 		Vector3 left = transform.TransformDirection(Vector3.left);
 		
@@ -22,7 +22,7 @@ public class TruckFlipDetection : MonoBehaviour
 		{
 			// Only reached once the timer has run out; a hit up to 5 units above or 4 units to
 			// either side means the truck lies on its roof or side.
-			if(Physics.Raycast(transform.position, fwd, out hit, 5f) || Physics.Raycast(transform.position, right, out hit, 4f)
+			if(Physics.Raycast(transform.position, up, out hit, 5f) || Physics.Raycast(transform.position, right, out hit, 4f)
 				|| Physics.Raycast(transform.position, left, out hit, 4f))
 			{
 				Debug.DrawLine(transform.position, hit.point, Color.red);
@@ -42,7 +42,7 @@ public class TruckFlipDetection : MonoBehaviour
 		
 		// Runs every frame, so the timer restarts while the truck stays tipped against street or
 		// grass.
-		if(Physics.Raycast(transform.position, fwd, out hit, 5f) || Physics.Raycast(transform.position, right, out hit, 5f)
+		if(Physics.Raycast(transform.position, up, out hit, 5f) || Physics.Raycast(transform.position, right, out hit, 5f)
 			|| Physics.Raycast(transform.position, left, out hit, 5f)){
 			Debug.DrawLine(transform.position, hit.point, Color.red);
 			Debug.Log("Flip RayCast hit " + hit.collider.gameObject.name);
